@@ -1,0 +1,10 @@
+namespace GoogleMobileAds.Api
+{
+    public enum NativeAdType
+    {
+        /// <summary>
+        /// This is the only ad type defined here.
+        /// </summary>
+        CustomTemplate
+    }
+}
