@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
+using GoogleMobileAds.Api;
 
 /// <summary>
 /// Scene singleton for the round and the kept progress. Progress and settings live in PlayerPrefs;
@@ -29,6 +30,9 @@ public class GameController : MonoBehaviour {
 	public int multiPlus;
 	//本局分数
 	public int fraction;
+	//本局是否已经复活过
+	bool secondChance;
+	const string rewardedAdUnitId = "YOUR_REWARDED_AD_UNIT_ID";
 
 	public bool shake {
 		get { return PlayerPrefs.GetInt ("shake", 1) == 1; }
@@ -79,10 +83,19 @@ public class GameController : MonoBehaviour {
 		playcount = PlayerPrefs.GetInt ("playcount");
 		throughtree = PlayerPrefs.GetInt ("throughtree");
 		maxcontinuousTree = PlayerPrefs.GetInt ("maxcontinuousTree");
+		// The handler is static, so a reloaded scene does not add a second one.
+		RewardBasedVideoAd.Instance.OnAdRewarded -= HandleAdRewarded;
+		RewardBasedVideoAd.Instance.OnAdRewarded += HandleAdRewarded;
+		RewardBasedVideoAd.Instance.LoadAd (new AdRequest.Builder ().Build (), rewardedAdUnitId);
 	}
 
 	void Update () {
 		UIController.instance.fractionText.text = fraction.ToString ();
+		// 开始界面按返回键弹出退出窗口
+		if (Input.GetKeyDown (KeyCode.Escape) && gameState == GameStateWLT.MENU) {
+			gameState = GameStateWLT.EXIT;
+			UIController.instance.ExitWindows.gameObject.SetActive (true);
+		}
 	}
 
 	/// <summary>
@@ -92,6 +105,122 @@ public class GameController : MonoBehaviour {
 		if (UIController.instance.rdStartGame && gameState == GameStateWLT.MENU) {
 			gameState = GameStateWLT.GAMEPLAY;
 			UIController.instance.StartWindos.gameObject.SetActive (false);
+			UIController.instance.stopButton.gameObject.SetActive (true);
+		}
+	}
+
+	/// <summary>
+	/// 撞到树干：每局第一次可以看视频复活，第二次直接结束
+	/// </summary>
+	internal void Crash () {
+		gameState = GameStateWLT.GAMEOVER;
+		UIController.instance.stopButton.gameObject.SetActive (false);
+		if (secondChance) {
+			GameOver ();
+		} else {
+			secondChance = true;
+			UIController.instance.ResurrectionWindows.gameObject.SetActive (true);
+		}
+	}
+
+	/// <summary>
+	/// 复活：播放激励视频
+	/// </summary>
+	public void Resurrection () {
+		if (UIController.instance.ResurrectionWindows.gameObject.activeSelf) {
+			RewardBasedVideoAd.Instance.Show ();
+		}
+	}
+
+	static void HandleAdRewarded (object sender, Reward args) {
+		instance.SecondRound ();
+	}
+
+	/// <summary>
+	/// The reward: every tree of the earlier round goes back to the pool and the flight goes on.
+	/// </summary>
+	void SecondRound () {
+		watchAds++;
+		PlayerPrefs.SetInt ("watchAds", watchAds);
+		theSecondround++;
+		UIController.instance.ResurrectionWindows.gameObject.SetActive (false);
+		UIController.instance.stopButton.gameObject.SetActive (true);
+		gameState = GameStateWLT.GAMEPLAY;
+	}
+
+	/// <summary>
+	/// 放弃复活
+	/// </summary>
+	public void GiveUp () {
+		if (UIController.instance.ResurrectionWindows.gameObject.activeSelf) {
+			GameOver ();
+		}
+	}
+
+	void GameOver () {
+		gameState = GameStateWLT.GAMEOVER;
+		UIController.instance.ResurrectionWindows.gameObject.SetActive (false);
+		UIController.instance.overWindows.gameObject.SetActive (true);
+		UIController.instance.overText.text = fraction.ToString ();
+		if (fraction > score) {
+			score = fraction;
+			PlayerPrefs.SetInt ("score", score);
+		}
+		playcount++;
+		PlayerPrefs.SetInt ("playcount", playcount);
+		PlayerPrefs.SetInt ("throughtree", throughtree);
+		PlayerPrefs.SetInt ("maxcontinuousTree", maxcontinuousTree);
+	}
+
+	/// <summary>
+	/// 重新开始
+	/// </summary>
+	public void Restart () {
+		if (UIController.instance.overWindows.gameObject.activeSelf) {
+			// Emptied before the reload, as CloseShop does.
+			ShopIcon.iconlist.Clear ();
+			ReloadTheScene ();
+		}
+	}
+
+	/// <summary>
+	/// 暂停
+	/// </summary>
+	public void Pause () {
+		if (gameState == GameStateWLT.GAMEPLAY) {
+			gameState = GameStateWLT.PAUSE;
+			Time.timeScale = 0;
+			UIController.instance.stopWindos.gameObject.SetActive (true);
+		}
+	}
+
+	/// <summary>
+	/// 继续
+	/// </summary>
+	public void Continue () {
+		if (gameState == GameStateWLT.PAUSE) {
+			gameState = GameStateWLT.GAMEPLAY;
+			Time.timeScale = 1;
+			UIController.instance.stopWindos.gameObject.SetActive (false);
+		}
+	}
+
+	/// <summary>
+	/// 退出游戏
+	/// </summary>
+	public void Quit () {
+		if (gameState == GameStateWLT.EXIT) {
+			Application.Quit ();
+		}
+	}
+
+	/// <summary>
+	/// 取消退出
+	/// </summary>
+	public void CancelExit () {
+		if (gameState == GameStateWLT.EXIT) {
+			gameState = GameStateWLT.MENU;
+			UIController.instance.ExitWindows.gameObject.SetActive (false);
 		}
 	}
 

@@ -44,6 +44,13 @@ public class Player : MonoBehaviour {
 		Camera.main.transform.position = new Vector3 (0, transform.position.y - 2, -10);
 	}
 
+	void OnTriggerEnter (Collider other) {
+		// 碰到树干就坠毁
+		if (other.name == "Trunk" && GameController.instance.gameState == GameStateWLT.GAMEPLAY) {
+			GameController.instance.Crash ();
+		}
+	}
+
 	void OnTriggerExit (Collider other) {
 		// Leaving a tree's pass zone counts the tree, for the kept totals.
 		if (other.GetComponent<Tree> () != null) {
