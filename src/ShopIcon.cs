@@ -93,23 +93,23 @@ public class ShopIcon : MonoBehaviour {
 			{
 				// The first requirement still unmet is shown as "(current/needed)"; a zero field
 				// means no requirement of that kind.
-				if (landNum >= GameController.instance.landNum && landNum != 0)//Land
+				if (landNum > GameController.instance.landNum && landNum != 0)//Land
 				{
 					unlockingcondition = "(" + GameController.instance.landNum + "/" + landNum + ")";
 				}
-				else if (score >= GameController.instance.score && score != 0)//score
+				else if (score > GameController.instance.score && score != 0)//score
 				{
 					unlockingcondition = "(" + GameController.instance.score + "/" + score + ")";
 				}
-				else if (watchAds >= GameController.instance.watchAds && watchAds != 0)//watchads
+				else if (watchAds > GameController.instance.watchAds && watchAds != 0)//watchads
 				{
 					unlockingcondition = "(" + GameController.instance.watchAds + "/" + watchAds + ")";
 				}
-				else if (playcount >= GameController.instance.playcount && playcount != 0)//playcount
+				else if (playcount > GameController.instance.playcount && playcount != 0)//playcount
 				{
 					unlockingcondition = "(" + GameController.instance.playcount + "/" + playcount + ")";
 				}
-				else if (throughtree >= GameController.instance.throughtree && throughtree != 0)//throughtree
+				else if (throughtree > GameController.instance.throughtree && throughtree != 0)//throughtree
 				{
 					unlockingcondition = "(" + GameController.instance.throughtree + "/" + throughtree + ")";
 				}

@@ -89,6 +89,10 @@ public class Tree : MonoBehaviour {
 				{
 					Handheld.Vibrate();
 				}
+				if (GameController.instance.opencaption)
+				{
+					UIController.instance.Praise();
+				}
 				AudioController.instance.audiosource.PlayOneShot(AudioController.instance.upAD);
 			}
 			else

@@ -156,6 +156,7 @@ public class UIController : MonoBehaviour {
 		foreach (ShopIcon item in ShopIcon.iconlist) {
 			item.SetData ();
 		}
+		UnlockWindows ();
 		ConfirmTheStore ();
 		// The restart overlay takes the ground's colour at alpha 0, so it starts invisible.
 		// TheGround.instancearray[0] must exist and carry a SpriteRenderer.

@@ -103,7 +103,7 @@ public static class Program {
 			}
 		}
 		Vector3 p = Player.instance.transform.position;
-		return string.Format (CultureInfo.InvariantCulture, "state {0} | player ({1:0.00}, {2:0.00}) | trees {3}\nwindows: {4}\n{5}",
-			GameController.instance.gameState, p.x, p.y, trees, string.Join (", ", windows), string.Join ("\n", texts)).TrimEnd ();
+		return string.Format (CultureInfo.InvariantCulture, "state {0} | player ({1:0.00}, {2:0.00}) | trees {3} | skins {4} {5} {6}\nwindows: {7}\n{8}",
+			GameController.instance.gameState, p.x, p.y, trees, GameController.playerMaterialNumber, GameController.treeSpriteNumber, GameController.theGroundMaterialNumber, string.Join (", ", windows), string.Join ("\n", texts)).TrimEnd ();
 	}
 }
