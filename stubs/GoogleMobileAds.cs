@@ -14,10 +14,7 @@ namespace GoogleMobileAds.Api
 
 	public class CustomNativeEventArgs : EventArgs {}
 
-	public class Reward : EventArgs {
-		public string Type;
-		public double Amount;
-	}
+	public class Reward : EventArgs {}
 
 	public class RewardBasedVideoAd {
 		public static readonly RewardBasedVideoAd Instance = new RewardBasedVideoAd ();
@@ -30,18 +27,13 @@ namespace GoogleMobileAds.Api
 			loaded = true;
 		}
 
-		public bool IsLoaded ()
-		{
-			return loaded;
-		}
-
 		public void Show ()
 		{
 			if (loaded) {
 				loaded = false;
 				Console.WriteLine ("ad: rewarded video shown");
 				if (OnAdRewarded != null) {
-					OnAdRewarded (this, new Reward { Type = "second chance", Amount = 1 });
+					OnAdRewarded (this, new Reward ());
 				}
 			}
 		}

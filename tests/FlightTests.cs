@@ -42,11 +42,7 @@ public class FlightTests {
 	[Fact]
 	public void PassingTreesScoresAChainWithFeedback () {
 		Game.New ();
-		Game.ClearForest ();
-		Game.Type ("StartGame");
-		Tree first = Game.Plant (1f, 3);
-		Game.Plant (-1f, 4);
-		Game.Plant (1f, 5);
+		Tree first = Game.PlantThree ();
 		string screen = Game.Type ("run 40");
 		Assert.Contains ("sound: Audio/trigger", screen);
 		Assert.Contains ("fractionText: 2", screen);
@@ -55,7 +51,7 @@ public class FlightTests {
 		Assert.True (first.Ani.gameObject.activeSelf);
 
 		screen = Game.Type ("run 50");
-		Assert.Contains ("vibrate\nsound: Audio/up", screen.Replace ("\r", ""));
+		Assert.Contains ("vibrate\nsound: Audio/up", screen);
 		Assert.Contains ("fractionText: 12", screen);
 		Assert.Equal (3, GameController.instance.throughtree);
 		Assert.Equal (3, GameController.instance.maxcontinuousTree);

@@ -25,17 +25,23 @@ static class Game {
 
 	/// <summary>What the commands print, the screen last.</summary>
 	public static string Type (params string[] commands) {
+		return Capture (() => {
+			foreach (string command in commands) {
+				Program.Execute (command);
+			}
+		}) + Program.Screen ();
+	}
+
+	public static string Capture (Action action) {
 		TextWriter console = Console.Out;
 		StringWriter output = new StringWriter ();
 		Console.SetOut (output);
 		try {
-			foreach (string command in commands) {
-				Program.Execute (command);
-			}
+			action ();
 		} finally {
 			Console.SetOut (console);
 		}
-		return output + Program.Screen ();
+		return output.ToString ().Replace ("\r", "");
 	}
 
 	public static List<Tree> Trees () {
@@ -54,6 +60,16 @@ static class Game {
 		foreach (Tree t in Trees ()) {
 			t.DsTree ();
 		}
+	}
+
+	/// <summary>Starts the round on a clear way with three trees to pass, the third at x6.</summary>
+	public static Tree PlantThree () {
+		ClearForest ();
+		Type ("StartGame");
+		Tree first = Plant (1f, 3);
+		Plant (-1f, 4);
+		Plant (1f, 5);
+		return first;
 	}
 
 	/// <summary>Plants a tree on the player's way down, its trunk x units to the side.</summary>

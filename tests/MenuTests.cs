@@ -11,11 +11,7 @@ public class MenuTests {
 		Assert.True (GameController.instance.mute);
 		Assert.False (GameController.instance.shake);
 
-		Game.ClearForest ();
-		Game.Type ("StartGame");
-		Game.Plant (1f, 3);
-		Game.Plant (-1f, 4);
-		Game.Plant (1f, 5);
+		Game.PlantThree ();
 		string screen = Game.Type ("run 90");
 		Assert.Contains ("fractionText: 12", screen);
 		Assert.DoesNotContain ("sound", screen);
@@ -33,7 +29,7 @@ public class MenuTests {
 	public void LeaderboardReportsTheBestScore () {
 		Game.New (("score", 345));
 		string output = Game.Type ("Rank");
-		Assert.Contains ("signed in\nscore 345 reported to " + GPGSIds.leaderboard_score + "\nleaderboard shown", output.Replace ("\r", ""));
+		Assert.Contains ("signed in\nscore 345 reported to " + GPGSIds.leaderboard_score + "\nleaderboard shown", output);
 	}
 
 	[Fact]
@@ -52,21 +48,9 @@ public class MenuTests {
 		Assert.DoesNotContain (GPGSIds.achievement_unlock_10_skins, output);
 		Assert.EndsWith ("achievements shown", output.Substring (0, output.IndexOf ("\nstate")).TrimEnd ());
 
-		string all = Capture (() => GameManager.ShowAchievementsRequested (0, 0, 0, 12));
+		string all = Game.Capture (() => GameManager.ShowAchievementsRequested (0, 0, 0, 12));
 		Assert.Contains (GPGSIds.achievement_unlock_10_skins, all);
 		Assert.Contains (GPGSIds.achievement_unlock_all_skins, all);
-		Assert.DoesNotContain (GPGSIds.achievement_unlock_all_skins, Capture (() => GameManager.ShowAchievementsRequested (0, 0, 0, 11)));
-	}
-
-	static string Capture (System.Action action) {
-		System.IO.TextWriter console = System.Console.Out;
-		System.IO.StringWriter output = new System.IO.StringWriter ();
-		System.Console.SetOut (output);
-		try {
-			action ();
-		} finally {
-			System.Console.SetOut (console);
-		}
-		return output.ToString ();
+		Assert.DoesNotContain (GPGSIds.achievement_unlock_all_skins, Game.Capture (() => GameManager.ShowAchievementsRequested (0, 0, 0, 11)));
 	}
 }

@@ -16,11 +16,7 @@ public class ShopTests {
 	public void PraiseGrowsAndVanishesOnlyWithCaptionsOn () {
 		foreach (bool captions in new[] { true, false }) {
 			Game.New (("opencaption", captions ? 1 : 0));
-			Game.ClearForest ();
-			Game.Type ("StartGame");
-			Game.Plant (1f, 3);
-			Game.Plant (-1f, 4);
-			Game.Plant (1f, 5);
+			Game.PlantThree ();
 			string screen = Game.Type ("run 60");
 			Assert.Equal (captions, screen.Contains ("praiseUI: "));
 			if (captions) {
