@@ -32,7 +32,7 @@ public class RoundTests {
 
 	[Fact]
 	public void GameOverKeepsTheProgressAndRestartReloads () {
-		Game.New (("score", 1), ("throughtree", 10), ("maxcontinuousTree", 5));
+		Game.New (("score", 1), ("playcount", 49), ("throughtree", 10), ("maxcontinuousTree", 5));
 		Game.ClearForest ();
 		Game.Type ("StartGame");
 		Game.Plant (1, 3);
@@ -42,7 +42,7 @@ public class RoundTests {
 		Assert.Contains ("windows: overWindows", screen);
 		Assert.Contains ("overText: 2", screen);
 		Assert.Equal (2, PlayerPrefs.GetInt ("score"));
-		Assert.Equal (1, PlayerPrefs.GetInt ("playcount"));
+		Assert.Equal (50, PlayerPrefs.GetInt ("playcount"));
 		Assert.Equal (11, PlayerPrefs.GetInt ("throughtree"));
 		Assert.Equal (5, PlayerPrefs.GetInt ("maxcontinuousTree"));
 
@@ -51,6 +51,7 @@ public class RoundTests {
 		screen = Game.Type ("run 7");
 		Assert.Contains ("state MENU", screen);
 		Assert.Contains ("maxfractionText: best:2", screen);
+		Assert.Contains ("unlockWindows", screen);
 		Assert.Equal (15, ShopIcon.iconlist.Count);
 	}
 
