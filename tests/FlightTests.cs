@@ -32,7 +32,7 @@ public class FlightTests {
 		Assert.Contains (Game.Trees (), t => t.transform.position.y < -37);
 		List<Tree> pooled = Game.Trees ().FindAll (t => !t.gameObject.activeSelf);
 		Assert.NotEmpty (pooled);
-		Assert.All (pooled, t => Assert.True (t.transform.position.y >= -16));
+		Assert.All (pooled, t => Assert.True (t.transform.position.y - Player.instance.transform.position.y >= 14));
 
 		Player.instance.transform.position = new Vector3 (0, -45);
 		Game.Type ("run 1");
