@@ -43,7 +43,7 @@ public class TheGround : MonoBehaviour {
 				}
 
 
-				Vector3 pos = transform.position + new Vector3(x, UnityEngine.Random.Range(-6.9f, 7.0f));
+				Vector3 pos = transform.position + new Vector3(x, Random.Range(-6.9f, 7.0f));
 				Tree.CreateTree(pos - Vector3.forward * 2f, ResManage.tree);
 				cnum++;
 			}
@@ -55,9 +55,9 @@ public class TheGround : MonoBehaviour {
 		{
 			// Random.Range with ints excludes the upper bound, and it is re-evaluated on every
 			// loop check, so the count is not a fixed 20 to 40.
-			for (int i = 0; i < UnityEngine.Random.Range(20, 41); i++)
+			for (int i = 0; i < Random.Range(mintreenum, maxtreenum); i++)
 			{
-				Vector3 pos = transform.position + new Vector3(UnityEngine.Random.Range(-2.8f, 2.9f), UnityEngine.Random.Range(-6.9f, 7.0f));
+				Vector3 pos = transform.position + new Vector3(Random.Range(-2.8f, 2.9f), Random.Range(-6.9f, 7.0f));
 				Tree.CreateTree(pos - Vector3.forward * 2f, ResManage.tree);
 			}
 		}
