@@ -52,9 +52,9 @@ public class Tree : MonoBehaviour {
 
 		t.theSecondround = GameController.instance.theSecondround;
 
-		float scalue = Random.Range(0.5f, 0.71f);
+		float scale = Random.Range(0.5f, 0.71f);
 		go.transform.GetComponent<SpriteRenderer>().sprite = ResManage.treeSprite[GameController.treeSpriteNumber];
-		go.transform.localScale = new Vector3(scalue, scalue, 2);
+		go.transform.localScale = new Vector3(scale, scale, 2);
 		go.transform.position = pos;
 		// Lower trees get a higher sorting order, e.g. y of -3.5 gives order 350, so they draw in
 		// front.
@@ -107,7 +107,7 @@ public class Tree : MonoBehaviour {
 
 	IEnumerator IEEnlargeAni()
 	{
-		float ls = transform.localScale.x;
+		float startScale = transform.localScale.x;
 		bool isenlarge = true;
 		while (true)
 		{
@@ -122,12 +122,12 @@ public class Tree : MonoBehaviour {
 
 			// Scales up by 5% per frame until 1.5 times the start size, then back down until it
 			// reaches the start size again.
-			if (transform.localScale.x >= ls * 1.5f)
+			if (transform.localScale.x >= startScale * 1.5f)
 			{
 				isenlarge = false;
 			}
 
-			if (transform.localScale.x <= ls)
+			if (transform.localScale.x <= startScale)
 			{
 				break;
 			}
