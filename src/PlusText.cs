@@ -41,7 +41,7 @@ public class PlusText : MonoBehaviour {
 		if (!isrebound)
 		{
 			text.fontSize += 3;
-			moveDir += new Vector3(0, 1* 1.5f, 0);
+			moveDir += new Vector3(0, 1.5f, 0);
 			// Font grows 3 per physics step until it reaches 70, then shrinks back to 60 before
 			// fading.
 			if (text.fontSize >= 70)
@@ -76,7 +76,7 @@ public class PlusText : MonoBehaviour {
 	/// 生成当前文本，并添加一个跟随对象
 	/// </summary>
 	/// <param name="tree">Tree.</param>
-	public static void CreatePlusText(Tree tree, int index)
+	public static void CreatePlusText(Tree tree, int multiPlus)
 	{
 		// Expects UIController.instance.plusText to be set; the copy is parented to the UI so its
 		// screen-space position applies.
@@ -85,7 +85,7 @@ public class PlusText : MonoBehaviour {
 		plustext.transform.position = Camera.main.ViewportToScreenPoint(Camera.main.WorldToViewportPoint(tree.transform.position));
 		PlusText text = plustext.AddComponent<PlusText>();
 		text.followTree = tree;
-		plustext.GetComponent<Text>().text = "+" + index;
+		plustext.GetComponent<Text>().text = "+" + multiPlus;
 
 	}
 
