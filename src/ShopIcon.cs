@@ -175,10 +175,9 @@ public class ShopIcon : MonoBehaviour {
 		//设置装饰state
 		iconstate = (IconState)PlayerPrefs.GetInt("state" + iconNum);
 		//设置解锁
-		int pre = PlayerPrefs.GetInt("whetherToUnlock" + iconNum);
 		// A missing key reads as 0, so an item never recorded stays locked until its conditions
 		// are rechecked.
-		if(pre == 1)
+		if(PlayerPrefs.GetInt("whetherToUnlock" + iconNum) == 1)
 		{
 			whetherToUnlock = true;
 		}
