@@ -41,25 +41,25 @@ public class UIController : MonoBehaviour {
 				praiseUI.text = value;
 				// Stop the previous run first so only one coroutine resizes praiseUI. Otherwise
 				// two would add to and subtract from fontSize in the same frame.
-				if(IEcp != null)
+				if(praiseRoutine != null)
 				{
-					StopCoroutine(IEcp);
+					StopCoroutine(praiseRoutine);
 				}
-				IEcp = IEchangePraise();
-				StartCoroutine(IEcp);
+				praiseRoutine = IEchangePraise();
+				StartCoroutine(praiseRoutine);
 			}
 		}
 	}
 	/// <summary>
 	/// Handle of the running praise animation, kept so the next praise can stop it.
 	/// </summary>
-	System.Collections.IEnumerator IEcp;
+	IEnumerator praiseRoutine;
 
 	/// <summary>
 	/// 赞扬特效
 	/// </summary>
 	/// <returns>The change praise.</returns>
-	System.Collections.IEnumerator IEchangePraise()
+	IEnumerator IEchangePraise()
 	{
 		// index grows by 4 per frame and the loop ends at 200, so the effect always lasts 50
 		// frames, whatever the frame rate.
@@ -160,8 +160,8 @@ public class UIController : MonoBehaviour {
 		ConfirmTheStore ();
 		// The restart overlay takes the ground's colour at alpha 0, so it starts invisible.
 		// TheGround.instancearray[0] must exist and carry a SpriteRenderer.
-		Color rmc = TheGround.instancearray [0].GetComponent<SpriteRenderer> ().material.color;
-		restartWondows.color = new Color (rmc.r, rmc.g, rmc.b, 0);
+		Color groundColor = TheGround.instancearray [0].GetComponent<SpriteRenderer> ().material.color;
+		restartWondows.color = new Color (groundColor.r, groundColor.g, groundColor.b, 0);
 		// Only the player tab stays open by default. The whole shop is then hidden until OpenShop.
 		ShopWindos.FindChild ("Change Tree").gameObject.SetActive (false);
 		ShopWindos.FindChild ("Change TheGround").gameObject.SetActive(false);
@@ -255,16 +255,16 @@ public class UIController : MonoBehaviour {
 	internal void ConfirmTheStore(){
 		// A flag stays true only when its tab has no New icon, and then that tab's State badge is
 		// made transparent.
-		bool isstopa = true;
-		bool isstopb = true;
-		bool isstopc = true;
+		bool noNewPlayer = true;
+		bool noNewTree = true;
+		bool noNewTheGround = true;
 		for (int i = 0; i < transform.FindChild ("ShopWindos").FindChild ("Change Play").FindChild ("Viewport").FindChild ("Content").childCount; i++) {
 			// The first New icon lights the badge and ends the scan. The Object sprite is
 			// therefore only updated when the InUse icon comes before it.
 			if (transform.FindChild ("ShopWindos").FindChild ("Change Play").FindChild ("Viewport").FindChild ("Content").GetChild (i).gameObject.GetComponent<ShopIcon> ().iconstate == IconState.New) {
 				playerSkinButton.transform.FindChild ("State").GetComponent<Image> ().sprite = ResManage.iconstate [2];
 				playerSkinButton.transform.FindChild ("State").GetComponent<Image> ().color = new Color (1, 1, 1, 1);
-				isstopa = false;
+				noNewPlayer = false;
 				break;
 			} else if (transform.FindChild ("ShopWindos").FindChild ("Change Play").FindChild ("Viewport").FindChild ("Content").GetChild (i).gameObject.GetComponent<ShopIcon> ().iconstate == IconState.InUse) {
 				// Child index i doubles as the sprite index, so ResManage.playerSprite must list
@@ -272,7 +272,7 @@ public class UIController : MonoBehaviour {
 				playerSkinButton.transform.FindChild ("Object").GetComponent<Image> ().sprite = ResManage.playerSprite [i];
 			}
 		}
-		if (isstopa) {
+		if (noNewPlayer) {
 			playerSkinButton.transform.FindChild ("State").GetComponent<Image> ().sprite = ResManage.iconstate [2];
 			playerSkinButton.transform.FindChild ("State").GetComponent<Image> ().color = new Color (0, 0, 0, 0);
 		}
@@ -280,13 +280,13 @@ public class UIController : MonoBehaviour {
 			if (transform.FindChild ("ShopWindos").FindChild ("Change Tree").FindChild ("Viewport").FindChild ("Content").GetChild (i).gameObject.GetComponent<ShopIcon> ().iconstate == IconState.New) {
 				treeSkinButton.transform.FindChild ("State").GetComponent<Image> ().sprite = ResManage.iconstate [2];
 				treeSkinButton.transform.FindChild ("State").GetComponent<Image> ().color = new Color (1, 1, 1, 1);
-				isstopb= false;
+				noNewTree= false;
 				break;
 			} else if (transform.FindChild ("ShopWindos").FindChild ("Change Tree").FindChild ("Viewport").FindChild ("Content").GetChild (i).gameObject.GetComponent<ShopIcon> ().iconstate == IconState.InUse) {
 				treeSkinButton.transform.FindChild ("Object").GetComponent<Image> ().sprite = ResManage.treeSprite [i];
 			}
 		}
-		if (isstopb) {
+		if (noNewTree) {
 			treeSkinButton.transform.FindChild ("State").GetComponent<Image> ().sprite = null;
 			treeSkinButton.transform.FindChild ("State").GetComponent<Image> ().color = new Color (0, 0, 0, 0);
 		}
@@ -294,13 +294,13 @@ public class UIController : MonoBehaviour {
 			if (transform.FindChild ("ShopWindos").FindChild ("Change TheGround").FindChild ("Viewport").FindChild ("Content").GetChild (i).gameObject.GetComponent<ShopIcon> ().iconstate == IconState.New) {
 				theGroundSkinButton.transform.FindChild ("State").GetComponent<Image> ().sprite = ResManage.iconstate [2];
 				theGroundSkinButton.transform.FindChild ("State").GetComponent<Image> ().color = new Color (1, 1, 1, 1);
-				isstopc = false;
+				noNewTheGround = false;
 				break;
 			} else if (transform.FindChild ("ShopWindos").FindChild ("Change TheGround").FindChild ("Viewport").FindChild ("Content").GetChild (i).gameObject.GetComponent<ShopIcon> ().iconstate == IconState.InUse) {
 				theGroundSkinButton.transform.FindChild ("Object").GetComponent<Image> ().sprite = ResManage.theGroundSprite [i];
 			}
 		}
-		if (isstopc) {
+		if (noNewTheGround) {
 			theGroundSkinButton.transform.FindChild ("State").GetComponent<Image> ().sprite = null;
 			theGroundSkinButton.transform.FindChild ("State").GetComponent<Image> ().color = new Color (0, 0, 0, 0);
 		}
@@ -356,15 +356,15 @@ public class UIController : MonoBehaviour {
 	public void ChangePlayer (int index) {
 		// index is both the child position and the stored skin number, so it must be a valid child
 		// position.
-		RectTransform rtt = transform.FindChild ("ShopWindos").FindChild ("Change Play").FindChild ("Viewport").FindChild ("Content").GetComponent<RectTransform> ();
+		RectTransform content = transform.FindChild ("ShopWindos").FindChild ("Change Play").FindChild ("Viewport").FindChild ("Content").GetComponent<RectTransform> ();
 		// A locked skin is not selected, but the list still scrolls to it below.
-		if (rtt.GetChild (index).GetComponent<ShopIcon> ().whetherToUnlock) {
+		if (content.GetChild (index).GetComponent<ShopIcon> ().whetherToUnlock) {
 			GameController.playerMaterialNumber = index;
 			// Saved under this key so the choice survives restarts.
 			PlayerPrefs.SetInt ("playerMaterialNumber", index);
-			rtt.GetChild (index).GetComponent<ShopIcon> ().iconstate = IconState.InUse;
-			for (int i = 0; i < rtt.transform.childCount; i++) {
-				ShopIcon si = rtt.transform.GetChild (i).GetComponent<ShopIcon> ();
+			content.GetChild (index).GetComponent<ShopIcon> ().iconstate = IconState.InUse;
+			for (int i = 0; i < content.transform.childCount; i++) {
+				ShopIcon si = content.transform.GetChild (i).GetComponent<ShopIcon> ();
 				// iconNum % 1000 gives the child index (1003 gives 3). New icons keep their state
 				// rather than being reset to NotUsed.
 				if (si.iconNum % 1000 != index && si.iconstate != IconState.New) {
@@ -374,7 +374,7 @@ public class UIController : MonoBehaviour {
 			transform.FindChild ("ShopWindos").FindChild ("Selection Player").FindChild ("Object").GetComponent<Image> ().sprite = ResManage.playerSprite [index];
 		}
 		// Each step is a quarter of the content width. At width 1260, index 3 scrolls by 945.
-		StartCoroutine (IEMoveShop (rtt,skinWindows[0].GetComponent<RectTransform>().sizeDelta.x / 4 * index));
+		StartCoroutine (IEMoveShop (content,skinWindows[0].GetComponent<RectTransform>().sizeDelta.x / 4 * index));
 	}
 
 	/// <summary>
@@ -382,20 +382,20 @@ public class UIController : MonoBehaviour {
 	/// </summary>
 	/// <param name="index">Index.</param>
 	public void ChangeTree (int index) {
-		RectTransform rtt = transform.FindChild ("ShopWindos").FindChild ("Change Tree").FindChild ("Viewport").FindChild ("Content").GetComponent<RectTransform> ();
-		if (rtt.GetChild (index).GetComponent<ShopIcon> ().whetherToUnlock) {
+		RectTransform content = transform.FindChild ("ShopWindos").FindChild ("Change Tree").FindChild ("Viewport").FindChild ("Content").GetComponent<RectTransform> ();
+		if (content.GetChild (index).GetComponent<ShopIcon> ().whetherToUnlock) {
 			GameController.treeSpriteNumber = index;
 			PlayerPrefs.SetInt ("treeSpriteNumber", index);
-			rtt.GetChild (index).GetComponent<ShopIcon> ().iconstate = IconState.InUse;
-			for (int i = 0; i < rtt.transform.childCount; i++) {
-				ShopIcon si = rtt.transform.GetChild (i).GetComponent<ShopIcon> ();
+			content.GetChild (index).GetComponent<ShopIcon> ().iconstate = IconState.InUse;
+			for (int i = 0; i < content.transform.childCount; i++) {
+				ShopIcon si = content.transform.GetChild (i).GetComponent<ShopIcon> ();
 				if (si.iconNum % 1000 != index && si.iconstate != IconState.New) {
 					si.iconstate = IconState.NotUsed;
 				}
 			}
 			transform.FindChild ("ShopWindos").FindChild ("Selection Tree").FindChild ("Object").GetComponent<Image> ().sprite = ResManage.treeSprite [index];
 		}
-		StartCoroutine (IEMoveShop (rtt,skinWindows[1].GetComponent<RectTransform>().sizeDelta.x / 4 * index));
+		StartCoroutine (IEMoveShop (content,skinWindows[1].GetComponent<RectTransform>().sizeDelta.x / 4 * index));
 	}
 
 	/// <summary>
@@ -403,13 +403,13 @@ public class UIController : MonoBehaviour {
 	/// </summary>
 	/// <param name="index">Index.</param>
 	public void ChangeTheGround (int index) {
-		RectTransform rtt = transform.FindChild ("ShopWindos").FindChild ("Change TheGround").FindChild ("Viewport").FindChild ("Content").GetComponent<RectTransform> ();
-		if (rtt.GetChild (index).GetComponent<ShopIcon> ().whetherToUnlock) {
+		RectTransform content = transform.FindChild ("ShopWindos").FindChild ("Change TheGround").FindChild ("Viewport").FindChild ("Content").GetComponent<RectTransform> ();
+		if (content.GetChild (index).GetComponent<ShopIcon> ().whetherToUnlock) {
 			GameController.theGroundMaterialNumber = index;
 			PlayerPrefs.SetInt ("theGroundMaterialNumber", index);
-			rtt.GetChild (index).GetComponent<ShopIcon> ().iconstate = IconState.InUse;
-			for (int i = 0; i < rtt.transform.childCount; i++) {
-				ShopIcon si = rtt.transform.GetChild (i).GetComponent<ShopIcon> ();
+			content.GetChild (index).GetComponent<ShopIcon> ().iconstate = IconState.InUse;
+			for (int i = 0; i < content.transform.childCount; i++) {
+				ShopIcon si = content.transform.GetChild (i).GetComponent<ShopIcon> ();
 				if (si.iconNum % 1000 != index && si.iconstate != IconState.New) {
 					si.iconstate = IconState.NotUsed;
 				}
@@ -417,23 +417,23 @@ public class UIController : MonoBehaviour {
 			transform.FindChild ("ShopWindos").FindChild ("Selection TheGround").FindChild ("Object").GetComponent<Image> ().sprite = ResManage.theGroundSprite [index];
 
 			// The restart overlay follows the chosen ground colour, at alpha 0 as in GetShopIcon.
-			Color rmc = ResManage.theGroundMaterial [index].color;
-			restartWondows.color = new Color (rmc.r, rmc.g, rmc.b, 0);
+			Color groundColor = ResManage.theGroundMaterial [index].color;
+			restartWondows.color = new Color (groundColor.r, groundColor.g, groundColor.b, 0);
 		}
-		StartCoroutine (IEMoveShop (rtt,skinWindows[2].GetComponent<RectTransform>().sizeDelta.x / 4 * index));
+		StartCoroutine (IEMoveShop (content,skinWindows[2].GetComponent<RectTransform>().sizeDelta.x / 4 * index));
 	}
 
-	IEnumerator IEMoveShop(RectTransform rtt,float movepos)
+	IEnumerator IEMoveShop(RectTransform content,float movepos)
 	{
 		int index = 0;
 		// Reaches -movepos in 10 frames, moving a tenth of the distance each frame. From x 100
 		// with movepos 945, each step is -104.5 and it ends at -945.
-		float movedir = -(rtt.position.x + movepos) / 10;
+		float movedir = -(content.position.x + movepos) / 10;
 		while(true)
 		{
 			index++;
 			yield return 0;
-			rtt.position = rtt.position + new Vector3 (movedir,0);
+			content.position = content.position + new Vector3 (movedir,0);
 			if(index == 10)
 			{
 				break;
@@ -477,7 +477,7 @@ public class UIController : MonoBehaviour {
 			StartCoroutine ("IEUnlockWindows");
 		}
 	}
-	System.Collections.IEnumerator IEUnlockWindows(){
+	IEnumerator IEUnlockWindows(){
 		unlockWindows.gameObject.SetActive (true);
 		Vector3 pos = unlockWindows.GetComponent<RectTransform> ().position;
 		// Starts 64 units above its rest position and slides down 2 per frame, arriving after 32
@@ -487,18 +487,18 @@ public class UIController : MonoBehaviour {
 		int iconNum = ShopIcon.unlocklist [0].iconNum;
 		// Removes the front entry, so each unlock is shown once and in queue order.
 		ShopIcon.unlocklist.RemoveAt (0);
-		// iconNum 2005 gives landNum 5 and div 2000, which selects the tree sprites.
-		int landNum = iconNum % 1000;
-		int div = iconNum - landNum;
-		switch (div) {
+		// iconNum 2005 gives skinIndex 5 and group 2000, which selects the tree sprites.
+		int skinIndex = iconNum % 1000;
+		int group = iconNum - skinIndex;
+		switch (group) {
 		case 1000:
-			unlockWindows.FindChild ("Icon").GetComponent<Image>().sprite = ResManage.playerSprite [landNum];
+			unlockWindows.FindChild ("Icon").GetComponent<Image>().sprite = ResManage.playerSprite [skinIndex];
 			break;
 		case 2000:
-			unlockWindows.FindChild ("Icon").GetComponent<Image>().sprite = ResManage.treeSprite [landNum];
+			unlockWindows.FindChild ("Icon").GetComponent<Image>().sprite = ResManage.treeSprite [skinIndex];
 			break;
 		case 3000:
-			unlockWindows.FindChild ("Icon").GetComponent<Image>().sprite = ResManage.theGroundSprite [landNum];
+			unlockWindows.FindChild ("Icon").GetComponent<Image>().sprite = ResManage.theGroundSprite [skinIndex];
 			break;
 		// Any other id keeps the previous icon sprite.
 		default:
