@@ -145,10 +145,10 @@ public class UIController : MonoBehaviour {
 	/// Seconds accumulated since load. Once it reaches 0.1, rdStartGame turns true, and nothing
 	/// here sets it back. Being static, its value outlives this component.
 	/// </summary>
-	public static float f = 0;
+	public static float timeSinceLoad = 0;
 	void Update(){
-		f += Time.deltaTime;
-		if (f >=0.1f) {
+		timeSinceLoad += Time.deltaTime;
+		if (timeSinceLoad >=0.1f) {
 			rdStartGame = true;
 		}
 	}

@@ -17,7 +17,7 @@ static class Game {
 		}
 		ShopIcon.iconlist.Clear ();
 		ShopIcon.unlocklist.Clear ();
-		UIController.f = 0;
+		UIController.timeSinceLoad = 0;
 		Application.quitting = false;
 		SceneBuilder.Load ();
 		return Type ("run 10");
