@@ -31,8 +31,8 @@ public class TheGround : MonoBehaviour {
 		if (transform.name == "TheGround2")
 		{
 
-			int cnum = 0;
-			while(cnum < 10)
+			int planted = 0;
+			while(planted < 10)
 			{
 				float x = Random.Range(-2.8f,2.9f);
 				// Trees on the second ground skip the central band of x from -0.8 to 0.8; rejected
@@ -45,7 +45,7 @@ public class TheGround : MonoBehaviour {
 
 				Vector3 pos = transform.position + new Vector3(x, Random.Range(-6.9f, 7.0f));
 				Tree.CreateTree(pos - Vector3.forward * 2f, ResManage.tree);
-				cnum++;
+				planted++;
 			}
 
 

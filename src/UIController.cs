@@ -64,7 +64,7 @@ public class UIController : MonoBehaviour {
 		// index grows by 4 per frame and the loop ends at 200, so the effect always lasts 50
 		// frames, whatever the frame rate.
 		int index = 0;
-		bool b = true;
+		bool growing = true;
 		praiseUI.gameObject.SetActive(true);
 		// Size path: from 1 it grows by 8 to 81 in ten frames, then shrinks by 4 while above 70
 		// (81, 77, 73, 69) and holds at 69 until frame 50.
@@ -72,7 +72,7 @@ public class UIController : MonoBehaviour {
 		while(true)
 		{
 			index+=4;
-			if(b)
+			if(growing)
 			{
 				if(praiseUI.fontSize < 75)
 				{
@@ -80,7 +80,7 @@ public class UIController : MonoBehaviour {
 				}
 				else
 				{
-					b = false;
+					growing = false;
 				}
 			}
 			else
